@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class LevelFailatCarTopDown : MonoBehaviour {
+	
+	void OnCollisionEnter(Collision _enterCol)
+	{
+		Debug.Log("CarTop::"+_enterCol.collider.tag);
+		if(_enterCol.gameObject.name=="COLLIDER")
+		{ 
+
+				GameManager.Instance.LevelFail_M();
+
+		}
+
+	}
+
+
+}
