@@ -102,7 +102,7 @@ public class ButtonClickEvent : MonoBehaviour {
 	}
 	public void WatchVidCoins_Pressed()
 	{
-		GirlGameConfigs.mee.showAnyRewardedVideo (GTARewardType.coins200);
+		GirlGameConfigs.mee.showAnyRewardedVideo (GTARewardType.coins);
 		
 	}
 	

@@ -70,11 +70,11 @@ public class CarSelectPage : MonoBehaviour
 	{
 		PlayerNumber = 1 ; 
 
-		TempCar= PlayerPrefs.GetString(StaticVariables.TotalUnlocked_Cars).ToCharArray();
 		if(!PlayerPrefs.HasKey(StaticVariables.TotalUnlocked_Cars))
 		{
 			PlayerPrefs.SetString(StaticVariables.TotalUnlocked_Cars,"1000000000") ; 
 		}
+		TempCar= PlayerPrefs.GetString(StaticVariables.TotalUnlocked_Cars).ToCharArray();
 		Btn_Prev.gameObject.SetActive(false) ; 
 		Cash_Avail.text="Cash : "+PlayerPrefs.GetInt(StaticVariables.TotalCash).ToString() ; 
 	}
@@ -281,9 +281,9 @@ public class CarSelectPage : MonoBehaviour
 	{
 		if(TempCar[PlayerNumber-1]!='1')
 		{
-			if(CarCost[PlayerNumber-1]<=PlayerPrefs.GetInt(StaticVariables.TotalCash))
+			if(CarCost[PlayerNumber-2]<=PlayerPrefs.GetInt(StaticVariables.TotalCash))
 			{
-				PlayerPrefs.SetInt(StaticVariables.TotalCash,PlayerPrefs.GetInt(StaticVariables.TotalCash)-CarCost[PlayerNumber-1]);
+				PlayerPrefs.SetInt(StaticVariables.TotalCash,PlayerPrefs.GetInt(StaticVariables.TotalCash)-CarCost[PlayerNumber-2]);
 				TempCar[PlayerNumber-1]='1' ; 
 				PlayerPrefs.SetString(StaticVariables.TotalUnlocked_Cars,new string(TempCar)) ; 
 				CheckCarCount();

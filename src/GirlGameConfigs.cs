@@ -974,14 +974,14 @@ public class GirlGameConfigs : MonoBehaviour
 		if (purchase.productId == skus [0]) {
 			Debug.Log ("Removed Ads.done.");
 			PlayerPrefs.SetString (NoAdsDone, "true");
-		} else if (purchase.productId == skus [1]) {
+		} else if (purchase.productId == skus [2]) {
 			PlayerPrefs.SetInt (StaticVariables.prefs_Lvls, 10);
 			Debug.Log ("Unlock Pro.done.");
-		} else if (purchase.productId == skus [2]) 
+		} else if (purchase.productId == skus [1]) 
 		{
 			PlayerPrefs.SetString(StaticVariables.TotalUnlocked_Cars, "1111111111");
 			Debug.Log ("Unlock Pro.done.");
-		}else if(purchase.productId == skus [2])
+		}else if(purchase.productId == skus [3])
 		{
 			PlayerPrefs.SetInt (StaticVariables.prefs_Lvls, 10);
 			PlayerPrefs.SetString(StaticVariables.TotalUnlocked_Cars, "1111111111");
@@ -1142,17 +1142,17 @@ public class GirlGameConfigs : MonoBehaviour
             else if (CarSelectPage.PlayerNumber == 7)
             {
                 if (CarSelectPage.Instance)
-                    CarSelectPage.Instance.watchSuccessFourthCar();
+                    CarSelectPage.Instance.watchSuccessSeventhCar();
             }
             else if (CarSelectPage.PlayerNumber == 8)
             {
                 if (CarSelectPage.Instance)
-                    CarSelectPage.Instance.watchSuccessSeventhCar();
+                    CarSelectPage.Instance.watchSuccessEighthCar();
             }
             else if (CarSelectPage.PlayerNumber == 9)
             {
                 if (CarSelectPage.Instance)
-                    CarSelectPage.Instance.watchSuccessEighthCar();
+                    CarSelectPage.Instance.watchSuccessNinthCar();
             }
             else if (CarSelectPage.PlayerNumber == 10)
             {

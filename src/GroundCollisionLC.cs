@@ -25,6 +25,7 @@ public class GroundCollisionLC : MonoBehaviour
         if (Cold.gameObject.tag == "Stone")
         {
             Debug.Log("Stone colld");
+            StaticVariables.Is_LevelFailed = true;
             GameManager.Instance.LevelFail_M();
         }
 

@@ -8,6 +8,7 @@ public class LevelFailatCarTopDown : MonoBehaviour {
 		if(_enterCol.gameObject.name=="COLLIDER")
 		{ 
 
+				StaticVariables.Is_LevelFailed=true;
 				GameManager.Instance.LevelFail_M();
 
 		}

@@ -59,7 +59,7 @@ public class LevelSelectionHandler : MonoBehaviour
     void Start()
     {
         // The default of 1 keeps the first level open on a fresh install.
-        setLevelDetails(PlayerPrefs.GetInt(StoreManager.LevelsUnlock, 1));
+        setLevelDetails(PlayerPrefs.GetInt(StaticVariables.prefs_Lvls, 1));
     }
 
 
@@ -67,7 +67,7 @@ public class LevelSelectionHandler : MonoBehaviour
 
     public void updateCoinsText()
     {
-        CurrentBalance.text = PlayerPrefs.GetInt(StoreManager.KEY_COINS, 0).ToString();
+        CurrentBalance.text = PlayerPrefs.GetInt(StaticVariables.TotalCash, 0).ToString();
 
     }
 
@@ -103,6 +103,7 @@ public class LevelSelectionHandler : MonoBehaviour
     public void LevelOpener(int index)
     {
         CurrentLevel = index;
+        StaticVariables.my_levelSelected = index;
         MissionSelection.SetActive(false);
         WeaponSelection.Instance.Open();
     }

@@ -12,7 +12,7 @@ public class SceneNames : MonoBehaviour {
 	public const string MENU = "MenuFBS";
 	public const string LEVELSELECTION = "LevelSelection";
 	public const string GAMEPLAY="GamePlay";
-	public const string MAINSCENE="SmallCity (Touch) 1";
+	public const string MAINSCENE="GameFBS";
 
 
 

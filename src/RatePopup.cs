@@ -1,0 +1,5 @@
+/// <summary>
+/// The Rate popup, opened at a level's end on the levels that the cloud data names.
+/// </summary>
+public class RatePopup : Popup<RatePopup> {
+}
