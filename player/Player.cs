@@ -55,7 +55,7 @@ public static class Player
 				return true;
 			case "set": return Set(Find(a[0]), a[1], a[2], string.Join(" ", a.Skip(3)));
 			case "wait": Engine.Run(Number(a[0])); return true;
-			case "show": return Show(Find(a[0]));
+			case "show": return Show(Find(string.Join(" ", a)));
 			case "prefs":
 				Engine.Out.WriteLine(a[0] + " = " + (!PlayerPrefs.HasKey(a[0]) ? "(none)" : PlayerPrefs.GetString(a[0], null) ?? PlayerPrefs.GetInt(a[0]).ToString()));
 				return true;
@@ -83,7 +83,8 @@ public static class Player
 				.FirstOrDefault(x => x.Name == method && x.GetParameters().Count(p => !p.IsOptional) <= args.Length && x.GetParameters().Length >= args.Length);
 			if (m == null) continue;
 			var ps = m.GetParameters();
-			m.Invoke(script, ps.Select((p, i) => i < args.Length ? Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray());
+			try { m.Invoke(script, ps.Select((p, i) => i < args.Length ? Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray()); }
+			catch (TargetInvocationException e) { Engine.Out.WriteLine("[Exception] " + e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
 			return true;
 		}
 		return false;
@@ -124,6 +125,7 @@ public static class Player
 			if (parts.Count == 0 && g.activeSelf) continue;
 			Engine.Out.WriteLine("  " + Path(g).Substring(Path(target).Length).TrimStart('/') + (g.activeSelf ? "" : " (off)") + " " + string.Join(" ", parts));
 		}
+		Engine.Out.WriteLine("  at " + target.transform.position + " turned " + target.transform.eulerAngles);
 		return true;
 	}
 

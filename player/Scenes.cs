@@ -74,7 +74,7 @@ public static class Scenes
 	{
 		var ui = Obj("UIManagerFBS").AddComponent<UIManagerFBS>();
 		var canvas = Obj("Canvas");
-		var camera = Obj("Main Camera", null, "MainCamera");
+		var camera = Obj("MainCamera", null, "MainCamera");
 		camera.AddComponent<Camera>();
 		var cameraMove = camera.AddComponent<CameraCarSelect>();
 		cameraMove.enabled = false;
@@ -225,7 +225,7 @@ public static class Scenes
 		Obj("STAR_BGG").AddComponent<AudioSource>();
 		Obj("SHOOT_BGG").AddComponent<AudioSource>();
 
-		var main = At(Obj("Main Camera", null, "MainCamera"), 0, 5, -10);
+		var main = At(Obj("MainCamera", null, "MainCamera"), 0, 5, -10);
 		main.AddComponent<Camera>();
 		var crane = main.AddComponent<CraneCameraControl>();
 		crane.distance = 10;

@@ -976,6 +976,7 @@ public class GirlGameConfigs : MonoBehaviour
 			PlayerPrefs.SetString (NoAdsDone, "true");
 		} else if (purchase.productId == skus [2]) {
 			PlayerPrefs.SetInt (StaticVariables.prefs_Lvls, 10);
+			LevelSelectPage.UnLockAllLevels ();
 			Debug.Log ("Unlock Pro.done.");
 		} else if (purchase.productId == skus [1]) 
 		{
@@ -984,6 +985,7 @@ public class GirlGameConfigs : MonoBehaviour
 		}else if(purchase.productId == skus [3])
 		{
 			PlayerPrefs.SetInt (StaticVariables.prefs_Lvls, 10);
+			LevelSelectPage.UnLockAllLevels ();
 			PlayerPrefs.SetString(StaticVariables.TotalUnlocked_Cars, "1111111111");
 			Debug.Log ("Unlock Pro.done.");
 		}
@@ -1166,6 +1168,8 @@ public class GirlGameConfigs : MonoBehaviour
         {
             if(LevelSelectPage.Instance!=null)
             LevelSelectPage.Instance.checkVideoStatus();
+            if(LevelSelectionFBS.Instance!=null)
+            LevelSelectionFBS.Instance.checkVideoStatus();
 
         }
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 public class LevelSelectionFBS : MonoBehaviour {
 
-	public static LevelSelectPage Instance;
+	public static LevelSelectionFBS Instance;
 	public Image[] WatchVideos;
 	public Text[] texts;
 	public Image[] Lock_lvl;
@@ -11,6 +11,7 @@ public class LevelSelectionFBS : MonoBehaviour {
 
 	void Start ()
 	{
+		Instance=this;
 
 		for (int a =1; a<10; a++) {
 			if(!PlayerPrefs.HasKey("levelvideo"+(a+1)))

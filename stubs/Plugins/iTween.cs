@@ -100,13 +100,9 @@ public class iTween : MonoBehaviour
 		};
 	}
 
-	// Ends the running tween of the same kind on the target, then adds the new one.
 	static iTween Launch(GameObject target, string kind, Hashtable args)
 	{
 		running.RemoveAll(tween => tween.ended || !tween);
-		foreach (iTween old in running.ToArray())
-			if (old.kind == kind && old.gameObject == target)
-				old.End();
 		iTween added = target.AddComponent<iTween>();
 		added.kind = kind;
 		added.time = Get(args, "time", 1f);
@@ -133,6 +129,10 @@ public class iTween : MonoBehaviour
 				return;
 			dt = -delay;
 			begun = true;
+			// A tween that begins ends the running one of the same kind on its target.
+			foreach (iTween old in running.ToArray())
+				if (old != this && old.begun && old.kind == kind && old.gameObject == gameObject)
+					old.End();
 			begin();
 		}
 		elapsed += dt;
