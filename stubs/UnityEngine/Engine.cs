@@ -237,7 +237,7 @@ namespace UnityEngine
 		public bool isDone { get; internal set; }
 	}
 
-	public enum KeyCode { None, Backspace, Return, Escape, Space, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, UpArrow, DownArrow, RightArrow, LeftArrow }
+	public enum KeyCode { None, Escape, P }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public struct Touch
 	{

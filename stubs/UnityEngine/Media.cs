@@ -158,7 +158,6 @@ namespace UnityEngine
 		public bool isDone => fetch.IsCompleted;
 		public string error => fetch.IsFaulted ? fetch.Exception.InnerException.Message : null;
 		public byte[] bytes => fetch.IsCompletedSuccessfully ? fetch.Result : new byte[0];
-		public string text => Encoding.UTF8.GetString(bytes);
 		public Texture2D texture => Texture2D.FromPng(bytes);
 		public void Dispose() { }
 	}

@@ -161,7 +161,6 @@ namespace UnityEngine
 
 		internal IEnumerable<Transform> Children() => children.ToList();
 		public IEnumerator GetEnumerator() => Children().GetEnumerator();
-		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 		public Transform root => parentTransform == null ? this : parentTransform.root;
 
@@ -208,8 +207,6 @@ namespace UnityEngine
 		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 		public Vector3 lossyScale => parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
 		public Vector3 up => rotation * Vector3.up;
-		public Vector3 forward => rotation * Vector3.forward;
-		public Vector3 right => rotation * Vector3.right;
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
