@@ -232,6 +232,7 @@ public static class Scenes
 		crane.height = 5;
 		crane.rotationDamping = 3;
 		crane.heightDamping = 2;
+		// The chase camera starts switched off: it logs its view at every physics step once on.
 		var second = At(Obj("FollowCamera", null, null, false), 0, 5, -12);
 		second.AddComponent<Camera>();
 		var follow = second.AddComponent<CameraFollow>();
