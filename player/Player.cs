@@ -67,7 +67,7 @@ public static class Player
 	static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
 	// An object of the loaded scenes, active or not, by its path or its name; active ones first.
-	static GameObject Find(string nameOrPath) => Engine.AllObjects
+	static GameObject Find(string nameOrPath) => Engine.Objects
 		.Where(g => g.name == nameOrPath || Path(g) == nameOrPath || Path(g).EndsWith("/" + nameOrPath))
 		.OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
 

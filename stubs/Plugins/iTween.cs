@@ -1,15 +1,12 @@
 // Stand-in for the iTween tweening plug-in: a small working replacement with linear motion for every ease type.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 // A running tween is an iTween component on its target; it removes itself when it ends.
 public class iTween : MonoBehaviour
 {
 	public enum EaseType { easeInBack, spring, easeInCubic, linear }
-
-	static readonly List<iTween> running = new List<iTween>();
 
 	string kind;
 	float time;
@@ -102,19 +99,16 @@ public class iTween : MonoBehaviour
 
 	static iTween Launch(GameObject target, string kind, Hashtable args)
 	{
-		running.RemoveAll(tween => tween.ended || !tween);
 		iTween added = target.AddComponent<iTween>();
 		added.kind = kind;
 		added.time = Get(args, "time", 1f);
 		added.delay = Get(args, "delay", 0f);
-		running.Add(added);
 		return added;
 	}
 
 	void End()
 	{
 		ended = true;
-		running.Remove(this);
 		Destroy(this);
 	}
 
@@ -130,8 +124,8 @@ public class iTween : MonoBehaviour
 			dt = -delay;
 			begun = true;
 			// A tween that begins ends the running one of the same kind on its target.
-			foreach (iTween old in running.ToArray())
-				if (old != this && old.begun && old.kind == kind && old.gameObject == gameObject)
+			foreach (iTween old in gameObject.GetComponents<iTween>())
+				if (old != this && old.begun && old.kind == kind)
 					old.End();
 			begin();
 		}

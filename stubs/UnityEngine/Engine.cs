@@ -28,8 +28,7 @@ namespace UnityEngine
 		class Timer { public double due; public Action action; public MonoBehaviour owner; public string name; }
 		class Routine { public MonoBehaviour owner; public IEnumerator body; public object wait; public double until; public int frame; }
 
-		internal static IEnumerable<GameObject> Objects => objects.Where(g => !g.destroyed).ToList();
-		public static IEnumerable<GameObject> AllObjects => Objects;
+		public static IEnumerable<GameObject> Objects => objects.Where(g => !g.destroyed).ToList();
 		public static string SceneName(int index) => index >= 0 && index < scenes.Count ? scenes[index].name : "";
 
 		internal static void Print(string line) => Out.WriteLine(line);
