@@ -114,7 +114,7 @@ public static class Player
 		return field != null || property != null;
 	}
 
-	// Whether the object is active, and the text, fill and state of the UI on it and below it.
+	// Whether the object is active, and the text, fill and state of the UI and the textures on it and below it.
 	static bool Show(GameObject target)
 	{
 		if (target == null) return false;
@@ -136,6 +136,7 @@ public static class Player
 		Button b => "button" + (b.enabled ? "" : "(disabled)") + (b.interactable ? "" : "(not interactable)"),
 		Scrollbar s => "scroll=" + s.value.ToString("0.##", CultureInfo.InvariantCulture),
 		AudioSource a => a.isPlaying ? "playing" : null,
+		Renderer r => "texture=" + (r.material.mainTexture?.name ?? "none"),
 		_ => null
 	};
 }

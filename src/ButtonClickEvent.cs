@@ -70,12 +70,14 @@ public class ButtonClickEvent : MonoBehaviour {
 		if(LevelSelectPage.Is_FromLvls)
 		{
 			
+			LevelSelectPage.Is_FromLvls=false;
 			UIManagerFBS.Instance.ShowLevelSelection();
 			gameObject.SetActive (false);
 			UIManagerFBS.Instance.PrevPage = gameObject;
 		}
 		if(CarSelectPage.Is_FromUpgrade)
 		{
+			CarSelectPage.Is_FromUpgrade=false;
 			UIManagerFBS.Instance.ShowUpgrade();
 			gameObject.SetActive (false);
 			UIManagerFBS.Instance.PrevPage = gameObject;
@@ -180,6 +182,7 @@ public class ButtonClickEvent : MonoBehaviour {
 		GameManager.AllBoxesCollected = false;
 		GameManager.AllStarsCollected = false;
 		GameManager.AllMachinesCollected = false;
+		CollisionTriggerHandler.StarCount = 0;
 		PlayerPrefs.SetInt ("CollectedBoxes", 0);
 		
 		PlayerPrefs.SetInt ("CollectedRings", 0);

@@ -78,9 +78,9 @@ public class GameManager : MonoBehaviour
 
     void Set_TargetCollected()
     {
-        PlayerPrefs.SetInt("CollectedBoxes",0);
-        PlayerPrefs.SetInt("CollectedRings",0);
-        PlayerPrefs.SetInt("CollectedMachines",0);
+        PlayerPrefs.SetInt("CollectedBoxes",StaticVariables.IsReloaded ? StaticVariables.Remainingboxes : 0);
+        PlayerPrefs.SetInt("CollectedRings",StaticVariables.IsReloaded ? StaticVariables.Remainingstars : 0);
+        PlayerPrefs.SetInt("CollectedMachines",StaticVariables.IsReloaded ? StaticVariables.Remainingmachines : 0);
 
         if (PresentLevel == 1)
         {
@@ -289,7 +289,7 @@ public class GameManager : MonoBehaviour
     }
     public static void SaveScore()
     {
-        PlayerPrefs.SetInt(StaticVariables.TotalCash, TOTALSCORE);
+        PlayerPrefs.SetInt(StaticVariables.TotalCash, PlayerPrefs.GetInt(StaticVariables.TotalCash) + LEVELSCORE + HEALTHBONUS + STARBONUS);
         PlayerPrefs.SetInt("CARSTUNTS1", TOTALSCORE);
         PlayerPrefs.SetInt("CARSTUNTS2", COINSSCORE);
         PlayerPrefs.SetInt("CARSTUNTS3", HEALTHBONUS);
@@ -397,6 +397,9 @@ public class GameManager : MonoBehaviour
                 targetMachine = 0;
                 break;
         }
+        AllBoxesCollected |= PlayerPrefs.GetInt("CollectedBoxes") >= targetBox;
+        AllStarsCollected |= PlayerPrefs.GetInt("CollectedRings") >= targetRing;
+        AllMachinesCollected |= PlayerPrefs.GetInt("CollectedMachines") >= targetMachine;
         Task_Boxes.text = "Boxes: " + PlayerPrefs.GetInt("CollectedBoxes") +"/"+targetBox;
         Task_Rings.text = "Stars: " + PlayerPrefs.GetInt("CollectedRings")+"/"+targetRing;
         Task_Machines.text = "Shooters: " + PlayerPrefs.GetInt("CollectedMachines") +"/"+targetMachine;

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
 
 public class LevelTests
@@ -45,7 +44,8 @@ public class LevelTests
 	public void CollectingEveryTargetAndLandingCompletesTheLevel()
 	{
 		var g = Play(4);
-		var log = g.Do("send GameManager Disabel_Missions\nhit Car1 Level4/Box1\nhit Car1 Level4/Box2\nhit Car1 Level4/Box3\nenter Car1 Level4/Star1\nenter Car1 Level4/Star2\nhit Car1 Level4/Shooter1\nshow TaskDisplay_UI\nshow Level4\nenter Car1 Level4/Grass\nwait 1\nshow LevelComplete_UI\nprefs TotalCash\nprefs levelvideo5");
+		var all = "send GameManager Disabel_Missions\nhit Car1 Level4/Box1\nhit Car1 Level4/Box2\nhit Car1 Level4/Box3\nenter Car1 Level4/Star1\nenter Car1 Level4/Star2\nhit Car1 Level4/Shooter1\nshow TaskDisplay_UI\nshow Level4\nenter Car1 Level4/Grass\nwait 1\nshow LevelComplete_UI\nprefs TotalCash\n";
+		var log = g.Do(all + "prefs levelvideo5");
 		Assert.Contains("text=\"Boxes: 3/3\"", log);
 		Assert.Contains("text=\"Stars : 2/2\"", log);
 		Assert.Contains("text=\"Shooters : 1/1\"", log);
@@ -55,10 +55,12 @@ public class LevelTests
 		Assert.Contains("HealthBonus text=\" 50\"", log);
 		Assert.Contains("StarBonus text=\" 20\"", log);
 		Assert.Contains("LevelNumber text=\"LEVEL 4\"", log);
-		var cash = Regex.Match(log, @"TotalCash = (\d+)").Groups[1].Value;
-		Assert.True(int.Parse(cash) >= 170);
-		Assert.Contains($"Cash_Avail text=\"Cash : {cash}\"", log);
+		Assert.Contains("TotalCash = 180", log);
+		Assert.Contains("Cash_Avail text=\"Cash : 180\"", log);
 		Assert.Contains("levelvideo5 = 0", log);
+		log = g.Do("send GameUI Replay_Pressed\nwait 1\n" + all);
+		Assert.Contains("StarBonus text=\" 20\"", log);
+		Assert.Contains("TotalCash = 350", log);
 	}
 
 	[Fact]
@@ -103,6 +105,10 @@ public class LevelTests
 		log = g.Do("send GameUI CloseBtnAtSavePoint_Pressed\nshow LevelFail_UI\nsend GameUI PauseBtn_Pressed\nsend GameUI Home_Pressed\nwait 1\nshow MenuPage");
 		Assert.Contains("GameUI/LevelFail_UI active", log);
 		Assert.Contains("Canvas/MenuPage active", log);
+		log = g.Do(Into(2) + "send GameManager Disabel_Missions\nhit Car1 Level2/Box1\nhit Car1 Level2/Box2\nenter Car1 Level2/Star1\nsend GameUI ContinueBtnAtSavePoint_Pressed\nwait 1\nsend GameManager Disabel_Missions\nenter Car1 Level2/Star2\nenter Car1 Level2/Grass\nshow TaskDisplay_UI\nshow LevelComplete_UI\nsend GameUI Home_Pressed\nwait 1");
+		Assert.Contains("text=\"Boxes: 2/2\"", log);
+		Assert.Contains("text=\"Stars : 2/2\"", log);
+		Assert.Contains("GameUI/LevelComplete_UI active", log);
 		log = g.Do(Into(1) + "send GameManager Disabel_Missions\nhit Car1 Level1/Box1\nhit Car1 Level1/Box2\nenter Car1 Level1/Grass\nsend GameUI Next_LC_Pressed\nwait 3\nshow LevelSelectionPage");
 		Assert.Contains("Canvas/LevelSelectionPage active", log);
 		Assert.Contains("Level2/Lock (off)", log);

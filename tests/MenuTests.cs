@@ -35,5 +35,8 @@ public class MenuTests
 		Assert.Contains("ShopPage active", g.Do("send LevelSelectionPage GotoCarSelection 1\nsend UpgradePage OnShopClick\nshow ShopPage"));
 		Assert.Contains("UpgradePage active", g.Do("send ShopPage OnBackClickAtShop\nshow UpgradePage"));
 		Assert.Contains("MenuPage active", g.Do("send UpgradePage OnBackClickAtLS\nshow MenuPage"));
+		Assert.Contains("LevelSelectionPage active", g.Do("send MenuPage OnPlayClick\nsend LevelSelectionPage OnShopClick\nsend ShopPage OnBackClickAtShop\nshow LevelSelectionPage"));
+		Assert.Contains("texture=Hover", g.Do("send HoverBoard OnMouseOver\nshow HoverBoard"));
+		Assert.Contains("texture=Normal", g.Do("send HoverBoard OnMouseExit\nshow HoverBoard"));
 	}
 }

@@ -15,11 +15,15 @@ public class StartTests
 	}
 
 	[Fact]
-	public void ANetworkErrorStillGoesToTheMenu()
+	public void ANetworkErrorOrAMenuAdImageThatCannotLoadStillGoesToTheMenu()
 	{
 		var g = new Game();
 		var log = g.Do("wait 1\nshow MenuPage");
 		Assert.Contains("Network Connection Error!", log);
+		Assert.Contains("Canvas/MenuPage active", log);
+		g = new Game(Game.Server(new { mimg = "7==file:///nonexistent/ad.png==https://x.test/ad" }), Game.Device);
+		log = g.Do("wait 1\nshow MenuPage");
+		Assert.Contains("showUnityMsg(mimg:", log);
 		Assert.Contains("Canvas/MenuPage active", log);
 	}
 }

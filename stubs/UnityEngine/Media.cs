@@ -150,9 +150,16 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			this.url = url;
-			if (url.StartsWith("file://")) fetch = Task.FromResult(File.ReadAllBytes(new Uri(url).LocalPath));
+			if (url.StartsWith("file://")) fetch = Read(new Uri(url).LocalPath);
 			else fetch = client.GetByteArrayAsync(url);
 			try { fetch.Wait(0); } catch (AggregateException) { }
+		}
+
+		// A file is read at once; a failed read sets error, as a failed fetch does.
+		static Task<byte[]> Read(string path)
+		{
+			try { return Task.FromResult(File.ReadAllBytes(path)); }
+			catch (Exception e) { return Task.FromException<byte[]>(e); }
 		}
 
 		public bool isDone => fetch.IsCompleted;
