@@ -268,7 +268,7 @@ public class GameManager : MonoBehaviour
             SaveScore();
             //UnlockNextLevel...
             unlockedLevel = StaticVariables.my_levelSelected;
-            LevelSelectPage.Instance.UnlockNextLevel(PresentLevel + 1);
+            if (PresentLevel < 10) LevelSelectPage.Instance.UnlockNextLevel(PresentLevel + 1);
             Debug.Log("NextMyLevel::" + PresentLevel + 1);
 
             StaticVariables.Is_LevelComplete = false;

@@ -20,10 +20,7 @@ public class LeveFailPage : MonoBehaviour
 
         LevelNumber.text = "LEVEL " + StaticVariables.my_levelSelected.ToString();
 
-        if (StaticVariables.Is_LevelFailed)
-        {
-            StarsCount.text = " " + GameManager.STARBONUS;
-        }
+        StarsCount.text = " " + GameManager.STARBONUS;
 
 
         Cash_Avail.text = "Cash : " + PlayerPrefs.GetInt(StaticVariables.TotalCash).ToString();

@@ -61,6 +61,11 @@ public class LevelTests
 		log = g.Do("send GameUI Replay_Pressed\nwait 1\n" + all);
 		Assert.Contains("StarBonus text=\" 20\"", log);
 		Assert.Contains("TotalCash = 350", log);
+		g.Do("send GameUI Home_Pressed\nwait 1\n" + Into(10) + "send GameManager Disabel_Missions\n" + string.Concat(Enumerable.Range(1, 6).Select(i => $"hit Car1 Level10/Box{i}\n" + (i <= 4 ? $"enter Car1 Level10/Star{i}\n" : "") + (i <= 2 ? $"hit Car1 Level10/Shooter{i}\n" : ""))));
+		log = g.Do("enter Car1 Level10/Grass\nwait 1.5\nshow LC_BGS");
+		Assert.DoesNotContain("Exception", log);
+		Assert.Contains("LC_BGS active\n   playing", log);
+		Assert.Contains("SHOWADMOB", log);
 	}
 
 	[Fact]
@@ -76,6 +81,7 @@ public class LevelTests
 		log = g.Do("hit Car1 Level1/Obstacle\nwait 2.1\nshow LevelFail_UI\nshow LF_BGS");
 		Assert.Contains("GameUI/LevelFail_UI active\n  YourDead_Png (off)", log);
 		Assert.Contains("LevelNumber text=\"LEVEL 1\"", log);
+		Assert.Contains("StarsCount text=\" 0\"", log);
 		Assert.Contains("LF_BGS active\n   playing", log);
 		log = g.Do("send GameUI Replay_Pressed\nwait 1\nsend GameManager Disabel_Missions\nhit Car1/Roof Level1/COLLIDER\nshow LevelFail_UI");
 		Assert.Contains("GameUI/LevelFail_UI active", log);
@@ -83,6 +89,9 @@ public class LevelTests
 		Assert.Matches("LevelFail_UI inactive[^>]*> wait 0.2[^>]*> show LevelFail_UI\nGameUI/LevelFail_UI active", log);
 		log = g.Do("send GameUI Replay_Pressed\nwait 1\nsend GameManager Disabel_Missions\nhit Level1/Stone Level1/Ground\nshow LevelFail_UI");
 		Assert.Contains("GameUI/LevelFail_UI active", log);
+		var roof = "hit Car1/Roof Level2/COLLIDER\nwait 0.1\nshow LevelFail_UI\n";
+		log = g.Do("send GameUI Home_Pressed\nwait 1\n" + Into(2) + "send GameManager Disabel_Missions\nenter Car1 Level2/Star1\n" + roof + "send GameUI Replay_Pressed\nwait 1\nsend GameManager Disabel_Missions\n" + roof);
+		Assert.Matches("StarsCount text=\" 10\"(.|\n)*StarsCount text=\" 0\"", log);
 	}
 
 	[Fact]
