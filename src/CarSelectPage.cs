@@ -284,6 +284,7 @@ public class CarSelectPage : MonoBehaviour
 			if(CarCost[PlayerNumber-2]<=PlayerPrefs.GetInt(StaticVariables.TotalCash))
 			{
 				PlayerPrefs.SetInt(StaticVariables.TotalCash,PlayerPrefs.GetInt(StaticVariables.TotalCash)-CarCost[PlayerNumber-2]);
+				Cash_Avail.text="Cash : "+PlayerPrefs.GetInt(StaticVariables.TotalCash).ToString() ; 
 				TempCar[PlayerNumber-1]='1' ; 
 				PlayerPrefs.SetString(StaticVariables.TotalUnlocked_Cars,new string(TempCar)) ; 
 				CheckCarCount();

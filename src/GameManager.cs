@@ -269,7 +269,7 @@ public class GameManager : MonoBehaviour
             //UnlockNextLevel...
             unlockedLevel = StaticVariables.my_levelSelected;
             if (PresentLevel < 10) LevelSelectPage.Instance.UnlockNextLevel(PresentLevel + 1);
-            Debug.Log("NextMyLevel::" + PresentLevel + 1);
+            Debug.Log("NextMyLevel::" + (PresentLevel + 1));
 
             StaticVariables.Is_LevelComplete = false;
 

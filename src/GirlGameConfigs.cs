@@ -23,7 +23,7 @@ public class GirlGameConfigs : MonoBehaviour
 {
 
 	public static GirlGameConfigs mee;
-	public static bool isTester = true;
+	public static bool isTester = false;
 	public static string moreGamePubId = "YOUR_DEVELOPER_ID";
 	public static float LFDelay = 0.001f;
 	public static float LCDelay = 0.001f;
@@ -339,7 +339,7 @@ public class GirlGameConfigs : MonoBehaviour
 			LCDelay = float.Parse (dataa ["lcdelay"]);
 		}
 		if (dataa.ContainsKey ("istester")) {
-			isTester = true;
+			isTester = dataa ["istester"] == "true";
 		}
 
 
@@ -507,7 +507,7 @@ public class GirlGameConfigs : MonoBehaviour
 		if (adStatus == null || adStatus == string.Empty) {
 			jarToast ("Error you are using Old Jar file, Take latest Jar from Ravi ");
 		}
-		if (adStatus.Length > 2) {
+		if (adStatus != null && adStatus.Length > 2) {
 			adshowenAt = Time.time;
 			print ("ravi ready showing admob in GameConfigs");
 			if (needAdRotation) {
@@ -854,6 +854,7 @@ public class GirlGameConfigs : MonoBehaviour
     public void showAnyRewardedVideo(GTARewardType rewardDetails)
     {
         currentRewardDetrails = rewardDetails;
+        myCurrentCallBAck = null;
         tryPossibleRewardedVideos();
 
     }
@@ -919,7 +920,7 @@ public class GirlGameConfigs : MonoBehaviour
 	{
 		byte[] textureBytes = texture.EncodeToPNG ();
 		string data = Convert.ToBase64String (textureBytes);
-		StartShareIntent (caption, message, subject, data, packageNamePattern, JPG);
+		StartShareIntent (caption, message, subject, data, packageNamePattern, PNG);
 	}
 
 	public void ShareScreehshotFullScreen ()
@@ -1110,7 +1111,7 @@ public class GirlGameConfigs : MonoBehaviour
             myCurrentCallBAck(true);
         }
 
-		if (currentRewardDetrails == GTARewardType.coins) {
+		else if (currentRewardDetrails == GTARewardType.coins) {
 			PlayerPrefs.SetInt (StaticVariables.TotalCash, PlayerPrefs.GetInt (StaticVariables.TotalCash) + 200);
         }
         else if (currentRewardDetrails == GTARewardType.unlockWeapon)

@@ -114,7 +114,7 @@ public class LevelSelectPage : MonoBehaviour {
 				Lockobj[0].gameObject.transform.parent.gameObject.GetComponent<Button>().enabled=true;
 			}
 			
-			if(b == PlayerPrefs.GetInt(StaticVariables.prefs_Lvls) )
+			if(b < PlayerPrefs.GetInt(StaticVariables.prefs_Lvls) )
 			{
 				Lockobj[b].gameObject.SetActive(false);
 				PlayLock[b].gameObject.SetActive(true);

@@ -45,6 +45,7 @@ public class MenuPage : MonoBehaviour
 		iTween.MoveTo(PlayBtn.gameObject,iTween.Hash("x", 700 ,"y",-120,"time", .5f,"delay",.1f,"islocal", true ,"easetype",iTween.EaseType.easeInBack));
 		iTween.MoveTo(RateBtn.gameObject,iTween.Hash("x", -450,"y",-500,"time", .5f,"delay",.1f,"islocal", true ,"easetype",iTween.EaseType.easeInBack));
 		iTween.MoveTo(SoundBtn.gameObject,iTween.Hash("x", -140,"y",-500,"time", .5f,"delay",.1f,"islocal", true ,"easetype",iTween.EaseType.easeInBack));
+		iTween.MoveTo(MoregamesBtn.gameObject,iTween.Hash("x",375,"y", -500,"time", .5f,"delay",.1f,"islocal", true ,"easetype",iTween.EaseType.easeInBack));
 		
 	}
 }

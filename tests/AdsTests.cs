@@ -9,9 +9,10 @@ public class AdsTests
 	{
 		var g = Game.AtMenu(Game.Server(), Game.Device);
 		var w = "send ShopPage WatchVidCoins_Pressed\n";
-		var log = g.Do(w + w + w + w + "prefs TotalCash\nscene DummyMenu\nwait 0.1");
-		foreach (var s in new[] { "Video=Google type=coins", "Video=Unity type=coins", "Video=Vungle type=coins", "Vungle Also Not availble", "TotalCash = 600", "Done Watching VideoTrue" })
+		var log = g.Do(w + w + w + w + "prefs TotalCash\nscene DummyMenu\nwait 0.1\nprefs TotalCash\nscene MenuFBS\nwait 0.1\n" + w + "prefs TotalCash");
+		foreach (var s in new[] { "Video=Google type=coins", "Video=Unity type=coins", "Video=Vungle type=coins", "Vungle Also Not availble", "TotalCash = 600\n> scene DummyMenu", "Done Watching VideoTrue", "TotalCash = 600\n> scene MenuFBS", "TotalCash = 800" })
 			Assert.Contains(s, log);
+		Assert.Equal(2, log.Split("Done Watching Video").Length);
 	}
 
 	[Fact]
@@ -20,7 +21,7 @@ public class AdsTests
 		var png = System.IO.Path.GetTempFileName();
 		System.IO.File.WriteAllBytes(png, new byte[] { 137, 80, 78, 71, 13, 10, 26, 10, 0, 0, 0, 13, 73, 72, 68, 82, 0, 0, 0, 3, 0, 0, 0, 2 });
 		var ad = new { internalad = "g==" + new System.Uri(png).AbsoluteUri + "==https://x.test/ad", popupad = "false", adCounter = "0" };
-		var g = Game.AtMenu(Game.Server(new { addelay = "30", needRotation = "true", mimg = "false", lclfrotads = "1234", rate = "2,4_50_Rate us", share = "3,5_25_Share us" }, ad), Game.Device);
+		var g = Game.AtMenu(Game.Server(new { addelay = "30", needRotation = "true", mimg = "false", lclfrotads = "1234", rate = "2,4_50_Rate us", share = "3,5_25_Share us", istester = "true" }, ad), Game.Device);
 		var log = g.Do(Lc + "1 lc\nshow RatePopup");
 		Assert.Contains("SHOWADMOB()", log);
 		Assert.Contains("RatePopup inactive", log);
@@ -46,7 +47,7 @@ public class AdsTests
 		Assert.Contains("showUnityMsg(R should be Levels Based.)", log);
 		Assert.Contains("RatePopup inactive", log);
 		Assert.Contains("SharePopup inactive", log);
-		g = new Game(Game.Server(new { mimg = "false", rate = "5_50_Later" }), Game.Device);
+		g = new Game(Game.Server(new { mimg = "false", rate = "5_50_Later", istester = "true" }), Game.Device);
 		Assert.Contains("SHOWRATING(Later)", g.Do("set GirlGameConfigs GirlGameConfigs isLevelBased false\nwait 16\n" + Lc + "1 lf\nsend GirlGameConfigs OnRateClicked yes"));
 		log = g.Do("wait 6\n" + Lc + "1 lf");
 		Assert.DoesNotContain("SHOWRATING", log);
@@ -62,11 +63,11 @@ public class AdsTests
 	public void RotationSkipsAnAdThatIsNotReady()
 	{
 		var device = new { getPackageID = "com.example.carstunts", SHOWADMOB = "" };
-		var log = Game.AtMenu(Game.Server(new { mimg = "false", needRotation = "true", lclfrotads = "412" }), device).Do(Lc + "1 lc");
+		var log = Game.AtMenu(Game.Server(new { mimg = "false", needRotation = "true", lclfrotads = "412", istester = "true" }), device).Do(Lc + "1 lc");
 		Assert.Contains("skipped internalAd=1", log);
 		Assert.Contains("Old Jar file", log);
 		Assert.Contains("Unity Ads Show normal: Finished", log);
-		log = Game.AtMenu(Game.Server(new { mimg = "false", needRotation = "true", lclfrotads = "41" }), device).Do(Lc + "1 lc");
+		log = Game.AtMenu(Game.Server(new { mimg = "false", needRotation = "true", lclfrotads = "41", istester = "true" }), device).Do(Lc + "1 lc");
 		Assert.Contains("No ads, All Ads are not ready...!", log);
 		Assert.DoesNotContain("Unity Ads Show", log);
 	}

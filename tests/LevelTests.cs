@@ -66,6 +66,8 @@ public class LevelTests
 		Assert.DoesNotContain("Exception", log);
 		Assert.Contains("LC_BGS active\n   playing", log);
 		Assert.Contains("SHOWADMOB", log);
+		Assert.Contains("AppsFlyer event 10_LevelStatus_Won", log);
+		Assert.DoesNotContain("You are Tester", log);
 	}
 
 	[Fact]

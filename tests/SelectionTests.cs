@@ -9,9 +9,10 @@ public class SelectionTests
 	public void LevelsUnlockByVideosOrAllAndOpenTheCarPage()
 	{
 		var g = Game.AtMenu();
-		var log = g.Do("send MenuPage OnPlayClick\nwait 1\nshow Levels/Level2");
+		var log = g.Do("send MenuPage OnPlayClick\nwait 1\nsend LevelSelectionPage CheckLocksLevels\nshow Levels/Level2");
 		Assert.Contains("Level2 active\n   button(disabled)", log);
 		Assert.DoesNotContain("Lock (off)", log);
+		Assert.Contains("Level1 active\n   button\n  Levelnumber text=\"LEVEL 1\"\n  Lock (off)", g.Do("show Levels/Level1"));
 		log = g.Do("show LevelSelectionPage");
 		for (int n = 2; n <= 10; n++) Assert.Contains($"Level{n}/PlayCond_Btn/Text text=\"Watch {n} videos to Unlock\"", log);
 		log = g.Do(Videos("send LevelSelectionPage WatchVideolevelOn 2", 1) + "show Levels/Level2/PlayCond_Btn");

@@ -35,7 +35,7 @@ public class StoreTests
 	[Fact]
 	public void NoAdsOnceNoAdsIsBought()
 	{
-		var g = new Game();
+		var g = new Game(Game.Server(new { mimg = "false", istester = "true" }));
 		Pay(g, "noads");
 		var log = g.Do("wait 2\nsend GirlGameConfigs showRotationAds 2 lc\nprefs prefs_Lvls");
 		Assert.Contains("Noads=true", log);
