@@ -37,8 +37,8 @@ public class BribeviaMoreGames : MonoBehaviour {
 		public void ShowMoreGames(){
 			// {0} is replaced with the publisher id. The market scheme opens a Play Store search.
 			string url = "market://search?q=pub:{0}";
-			string url_formated = string.Format(url, GirlGameConfigs.moreGamePubId);
-			Application.OpenURL(url_formated);
+			string url_formatted = string.Format(url, GirlGameConfigs.moreGamePubId);
+			Application.OpenURL(url_formatted);
 		}
 		public void Share(){
 			
@@ -60,12 +60,12 @@ public class BribeviaMoreGames : MonoBehaviour {
 				pluginClass.CallStatic("shareFBMessenger", info+ "\n" + url);
 			}
 		}
-		public void ShowRatePopup(string gameNamee){
+		public void ShowRatePopup(string gameName){
 			
 			Debug.Log("Showing Rate popup");
 
 			using (AndroidJavaClass  pluginClass = new AndroidJavaClass("com.bribevia.moregames.webViewClass")) {
-				pluginClass.CallStatic("showRatePopup", gameNamee);
+				pluginClass.CallStatic("showRatePopup", gameName);
 			}
 			
 		}

@@ -40,9 +40,9 @@ public class CollisionTriggerHandler : MonoBehaviour
 
   
 
-    void OnTriggerExit(Collider _enterTrig)
+    void OnTriggerExit(Collider _exitTrig)
     {
-        if (_enterTrig.gameObject.tag == "Grass")
+        if (_exitTrig.gameObject.tag == "Grass")
         {
             Is_OnGround = false;
         }

@@ -215,11 +215,11 @@ public class GirlGameConfigs : MonoBehaviour
         });
 	}
 	
-	void setValuesFromCloud (Dictionary<string, string> dataa)
+	void setValuesFromCloud (Dictionary<string, string> data)
 	{
-		FinalData = dataa;
-		if (dataa.ContainsKey ("addelay") && dataa ["addelay"] != null && dataa ["addelay"] != string.Empty) {
-			AdtoAdDealy = int.Parse (dataa ["addelay"]);
+		FinalData = data;
+		if (data.ContainsKey ("addelay") && data ["addelay"] != null && data ["addelay"] != string.Empty) {
+			AdtoAdDealy = int.Parse (data ["addelay"]);
 			Debug.Log ("Cloud AdmobTimer=" + AdtoAdDealy);
 			
 		}
@@ -230,17 +230,17 @@ public class GirlGameConfigs : MonoBehaviour
 			requestAt = AdtoAdDealy - 15;
 			adshowenAt = -AdtoAdDealy;
 		}
-		if (dataa.ContainsKey ("needRotation") && dataa ["needRotation"] == "true") {
+		if (data.ContainsKey ("needRotation") && data ["needRotation"] == "true") {
 			needAdRotation = true;
 		} else {
 			needAdRotation = false;
 		}
 		Debug.Log ("Cloud needRotation=" + needAdRotation);
 				
-		if (dataa ["mimg"] != "false") {
+		if (data ["mimg"] != "false") {
 		
-			Debug.Log ("dataa [mimg]=" + dataa ["mimg"]);
-			string[] menudone = dataa ["mimg"].Split (Seps, System.StringSplitOptions.RemoveEmptyEntries);
+			Debug.Log ("dataa [mimg]=" + data ["mimg"]);
+			string[] menudone = data ["mimg"].Split (Seps, System.StringSplitOptions.RemoveEmptyEntries);
 			if (menudone.Length > 2) {
 				menuAdClickLink = menudone [2];
 				Debug.Log ("Cloud ImgDetails=" + menudone [0] + "," + menudone [1]);
@@ -331,25 +331,25 @@ public class GirlGameConfigs : MonoBehaviour
 			}
 			
 		}
-		if (dataa.ContainsKey ("lfdelay") && dataa ["lfdelay"] != "0") {
-			LFDelay = float.Parse (dataa ["lfdelay"]);
+		if (data.ContainsKey ("lfdelay") && data ["lfdelay"] != "0") {
+			LFDelay = float.Parse (data ["lfdelay"]);
 		}
 		
-		if (dataa.ContainsKey ("lcdelay") && dataa ["lcdelay"] != "0") {
-			LCDelay = float.Parse (dataa ["lcdelay"]);
+		if (data.ContainsKey ("lcdelay") && data ["lcdelay"] != "0") {
+			LCDelay = float.Parse (data ["lcdelay"]);
 		}
-		if (dataa.ContainsKey ("istester")) {
-			isTester = dataa ["istester"] == "true";
+		if (data.ContainsKey ("istester")) {
+			isTester = data ["istester"] == "true";
 		}
 
 
 		queryInventory ();
 	}
 
-	public void showWebViewAt (int idd)
+	public void showWebViewAt (int id)
 	{
 		if (FinalData != null) {
-			BribeviaMoreGames.mee.showWebview (FinalData ["web"+idd]);
+			BribeviaMoreGames.mee.showWebview (FinalData ["web"+id]);
 		}
 	}
 
@@ -536,9 +536,9 @@ public class GirlGameConfigs : MonoBehaviour
 		}
 	}
 
-	public void webviewcallback (string dataa)
+	public void webviewcallback (string data)
 	{
-		if (dataa == "false") {
+		if (data == "false") {
 			BribeviaMoreGames.mee.IsExitShowing = false;
 			BribeviaMoreGames.mee.IsMoreGamesShowing = false;
 		}
@@ -622,19 +622,19 @@ public class GirlGameConfigs : MonoBehaviour
 		loadBigAdsNow ();
 	}
 
-	public void clickstorePHP (string to, string typee)
+	public void clickstorePHP (string to, string type)
 	{
-		StartCoroutine (clickstore (to, typee));
+		StartCoroutine (clickstore (to, type));
 	}
 	
-	IEnumerator clickstore (string to, string typee)
+	IEnumerator clickstore (string to, string type)
 	{
 		
-		WWW www = new WWW ("http://games.example/gamedownload/click.php?click_from=" + packageID + "&click_to=" + to + "&click_type=" + typee);
+		WWW www = new WWW ("http://games.example/gamedownload/click.php?click_from=" + packageID + "&click_to=" + to + "&click_type=" + type);
 		yield return www; 
 		if (www.error == null) 
 		{
-			print ("ravi stored click to server.." + to + " " + typee);
+			print ("ravi stored click to server.." + to + " " + type);
 		}
 		else
 		{
@@ -699,24 +699,24 @@ public class GirlGameConfigs : MonoBehaviour
 		}
 	}
 
-	public static void shareFBWithSubject (string msgg, string subject)
+	public static void shareFBWithSubject (string msg, string subject)
 	{
-		new AndroidJavaClass ("com.example.passmsg.MainActivity").CallStatic ("shareFB", msgg, subject);
-		Debug.Log ("shareFBWithSubject= LogMsg=" + msgg + subject);
+		new AndroidJavaClass ("com.example.passmsg.MainActivity").CallStatic ("shareFB", msg, subject);
+		Debug.Log ("shareFBWithSubject= LogMsg=" + msg + subject);
 	}
 
-	public static void jarToast (string msgg)
+	public static void jarToast (string msg)
 	{
 		
-		jarclass ("showUnityMsg", msgg);
-		Debug.LogError (msgg);
+		jarclass ("showUnityMsg", msg);
+		Debug.LogError (msg);
 	}
 	
-	public static void jarclass (string method, string msgg)
+	public static void jarclass (string method, string msg)
 	{
 	
-		new AndroidJavaClass ("com.example.passmsg.MainActivity").CallStatic (method,msgg);
-		Debug.Log ("JarClass Method=" + method + " LogMsg=" + msgg);
+		new AndroidJavaClass ("com.example.passmsg.MainActivity").CallStatic (method,msg);
+		Debug.Log ("JarClass Method=" + method + " LogMsg=" + msg);
 	}
 	
 	public void usePromoCode (string message, string codee)
@@ -734,13 +734,13 @@ public class GirlGameConfigs : MonoBehaviour
 		}
 	}
 
-	public void showCustomPopup(string message,string yesbuttonname,string caclebutonname,string titlee="",string idd="")
+	public void showCustomPopup(string message,string yesbuttonname,string cancelbuttonname,string title="",string id="")
 	{
-		Debug.Log("showCustomPopup "+idd);
-		if (idd == string.Empty) {
-			new AndroidJavaClass ("com.example.passmsg.MainActivity").CallStatic ("SHOWPOPUP", message, yesbuttonname, caclebutonname, titlee);
+		Debug.Log("showCustomPopup "+id);
+		if (id == string.Empty) {
+			new AndroidJavaClass ("com.example.passmsg.MainActivity").CallStatic ("SHOWPOPUP", message, yesbuttonname, cancelbuttonname, title);
 		} else {
-			new AndroidJavaClass ("com.example.passmsg.MainActivity").CallStatic ("SHOWPOPUP", message, yesbuttonname, caclebutonname, titlee, idd);
+			new AndroidJavaClass ("com.example.passmsg.MainActivity").CallStatic ("SHOWPOPUP", message, yesbuttonname, cancelbuttonname, title, id);
 		}
 	}
 
@@ -759,11 +759,11 @@ public class GirlGameConfigs : MonoBehaviour
 		}
 	}
 	
-	public void setSeen (string idd)
+	public void setSeen (string id)
 	{
 		ExecuteCloudScriptRequest request = new ExecuteCloudScriptRequest { 
 						FunctionName = "setSeenGames", // Arbitrary function name (must exist in your uploaded cloud.js file)
-            FunctionParameter = new { packref = idd }, // The parameter provided to the function
+            FunctionParameter = new { packref = id }, // The parameter provided to the function
             GeneratePlayStreamEvent = false, // Optional - Shows this event in PlayStream
         };
 		
@@ -1057,12 +1057,12 @@ public class GirlGameConfigs : MonoBehaviour
 	
 	Texture2D currentImageforInternalAd;
 
-    IEnumerator LoadImage(string imgg)
+    IEnumerator LoadImage(string imageUrl)
     {
 	    
 	    
 		isShowingMenuAd = true;
-		www2 = new WWW (imgg);
+		www2 = new WWW (imageUrl);
 		yield return www2;
 		
 		if (string.IsNullOrEmpty (www2.error)) {
@@ -1082,7 +1082,7 @@ public class GirlGameConfigs : MonoBehaviour
 					jarToast ("mimg:" + www2.error);
 				}
 				SceneManager.LoadScene ("MenuFBS");
-				print ("ravi pic png NOT loaded IO=" + imgg + " Error=" + www2.error);
+				print ("ravi pic png NOT loaded IO=" + imageUrl + " Error=" + www2.error);
 			}
 			
 		}
@@ -1091,11 +1091,11 @@ public class GirlGameConfigs : MonoBehaviour
 	
 	
 	
-	IEnumerator LoadImageForPopup (string imgg)
+	IEnumerator LoadImageForPopup (string imageUrl)
 	{
 		 
 		
-		WWW www2 = new WWW (imgg);
+		WWW www2 = new WWW (imageUrl);
 		yield return www2;
 		
 		if (www2.error == null) {
@@ -1182,13 +1182,13 @@ public class GirlGameConfigs : MonoBehaviour
 		if (isLandScapeGame) {
 			isLand = "2";
 		}
-		string popobool = "false";
+		string popupBool = "false";
 		if (forpopup) {
-			popobool = "true";
+			popupBool = "true";
 		} 
 		ExecuteCloudScriptRequest request = new ExecuteCloudScriptRequest {
             FunctionName = "getInternalAds", // Arbitrary function name (must exist in your uploaded cloud.js file)
-            FunctionParameter = new {TrainsNew = isLand, skipMenu = popobool,counter = adCounter }, // The parameter provided to the function
+            FunctionParameter = new {TrainsNew = isLand, skipMenu = popupBool,counter = adCounter }, // The parameter provided to the function
             GeneratePlayStreamEvent = true, // Optional - Shows this event in PlayStream
 		};
 		Debug.Log ("calling getInternalAds");
@@ -1312,29 +1312,29 @@ public class GirlGameConfigs : MonoBehaviour
         Application.OpenURL(linkTopopup);
     }
 
-    public void trackVideoAdsAppsFlyer(string videoo, GTARewardType  typee)
+    public void trackVideoAdsAppsFlyer(string video, GTARewardType  type)
     {
 
 
         string[] eventKeys = { "Video", "type" };
         string[] eventValues = {};
-        if (typee == GTARewardType.coins)
+        if (type == GTARewardType.coins)
         {
-            eventValues = new string[]{ videoo , "coins"};
+            eventValues = new string[]{ video , "coins"};
         }
 
-        if (typee == GTARewardType.unlockmissions)
+        if (type == GTARewardType.unlockmissions)
         {
-            eventValues = new string[]{ videoo, "missions"};
+            eventValues = new string[]{ video, "missions"};
         }
 
-        if (typee == GTARewardType.unlockWeapon)
+        if (type == GTARewardType.unlockWeapon)
         {
-            eventValues = new string[]{ videoo, "weapons" };
+            eventValues = new string[]{ video, "weapons" };
         }
 
         AppsFlyerTrackerCallbacks.TrackEvent(currentLevel +"_VideoWatched", eventKeys, eventValues);
-        Analytics.gua.sendEventHit(videoo, eventValues[1], null);
+        Analytics.gua.sendEventHit(video, eventValues[1], null);
     }
 
     public delegate void ONVideoCallBack(bool done);

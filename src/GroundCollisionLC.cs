@@ -20,9 +20,9 @@ public class GroundCollisionLC : MonoBehaviour
 
     }
 
-    void OnCollisionEnter(Collision Cold)
+    void OnCollisionEnter(Collision collision)
     {
-        if (Cold.gameObject.tag == "Stone")
+        if (collision.gameObject.tag == "Stone")
         {
             Debug.Log("Stone colld");
             StaticVariables.Is_LevelFailed = true;
@@ -31,10 +31,10 @@ public class GroundCollisionLC : MonoBehaviour
 
 
 
-        if (Cold.gameObject.tag == "BoxT")
+        if (collision.gameObject.tag == "BoxT")
         {
             IsFromBoxes = true;
-            Cold.gameObject.tag = "Untagged";
+            collision.gameObject.tag = "Untagged";
             StaticVariables.Remainingboxes++;
             Debug.Log("raim" + StaticVariables.Remainingboxes);
             Debug.Log("Ground::Touched");
@@ -42,16 +42,16 @@ public class GroundCollisionLC : MonoBehaviour
             Debug.Log("Boxes:: " + GameManager.AllBoxesCollected + "Stars:: " + GameManager.AllStarsCollected + "Machine:: " + GameManager.AllMachinesCollected);
 
         }
-        if (Cold.gameObject.tag == "ShooterT")
+        if (collision.gameObject.tag == "ShooterT")
         {
             IsFromMachines = true;
-            Cold.gameObject.tag = "Untagged";
+            collision.gameObject.tag = "Untagged";
             StaticVariables.Remainingmachines++;
             Debug.Log("raim" + StaticVariables.Remainingmachines);
             GameManager.Instance.CheckLevelComplete_Shooters();
             Debug.Log("Boxes:: " + GameManager.AllBoxesCollected + "Stars:: " + GameManager.AllStarsCollected + "Machine:: " + GameManager.AllMachinesCollected);
         }
-        if (Cold.gameObject.tag == "Vehicle")
+        if (collision.gameObject.tag == "Vehicle")
         {
 
             Debug.Log("Yes...vehicle is on road");
