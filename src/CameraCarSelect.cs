@@ -6,7 +6,7 @@ using UnityEngine;
 public class CameraCarSelect : MonoBehaviour {
 	public GameObject[] Car_CamPos;
 	GameObject camPos;
-	bool Is_Sart;
+	bool Is_Start;
 	public static CameraCarSelect Instance = null;
 	public static int clickCount = 0;
 	void Start () {
@@ -16,7 +16,7 @@ public class CameraCarSelect : MonoBehaviour {
 		
 	// Update is called once per frame
 	void Update () {
-		HandCamera ();
+		HandleCamera ();
 		
 		if(Input.GetKeyDown(KeyCode.P))
 		{
@@ -30,10 +30,10 @@ public class CameraCarSelect : MonoBehaviour {
 	/// </summary>
 	public void At_FirstCar(int pos)
 	{
-		Is_Sart = true;
+		Is_Start = true;
 		camPos = camPos = Car_CamPos [pos];
 	}
-	void HandCamera()
+	void HandleCamera()
 	{
 
 		// t = deltaTime × 2 covers about 3% of the remaining gap per frame at 60 fps. The target

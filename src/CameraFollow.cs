@@ -14,7 +14,7 @@ public class CameraFollow : MonoBehaviour {
 	private Vector3 newPos;
 	public static int camviewvalue;
 	public Vector3 camview1;
-	private GameObject CubeCamara, FrontCam, CamCentre, JumpCamPos1, JumpCamPos2;
+	private GameObject CubeCamera, FrontCam, CamCentre, JumpCamPos1, JumpCamPos2;
 	RCCCarControllerV2 carController;
 	private float distance = 21f;
 	public float angle;
@@ -36,7 +36,7 @@ public class CameraFollow : MonoBehaviour {
 
 		// Each Find returns null if no object has that name, and the view using it then fails.
 		CamPos     = GameObject.Find("CamPos").gameObject;
-		CubeCamara     = GameObject.Find("CubeCamera");
+		CubeCamera     = GameObject.Find("CubeCamera");
 		FrontCam     = GameObject.Find("FrontCam");
 		JumpCamPos1 = GameObject.Find ("JumpCamera1");
 		JumpCamPos2 = GameObject.Find ("JumpCamera2");
@@ -89,7 +89,7 @@ public class CameraFollow : MonoBehaviour {
 							// Catch-up grows with car speed and Lerp clamps t to 0..1. At speed 0
 							// the camera holds still. At speed 40, Speedtoassign 2 and step 0.02,
 							// t is 0.4. At speed 100 or more it snaps.
-							transform.position = Vector3.Lerp(transform.position, CubeCamara.transform.position, (carController.speed/Speedtoassign) * Time.deltaTime);
+							transform.position = Vector3.Lerp(transform.position, CubeCamera.transform.position, (carController.speed/Speedtoassign) * Time.deltaTime);
 							transform.LookAt(CamCentre.transform);
 							GetComponent<Camera>().fieldOfView = 60;
 							print("camviewVal:"+camviewvalue);
@@ -135,7 +135,7 @@ public class CameraFollow : MonoBehaviour {
 							
 							CamPos.transform.position = Vector3.Lerp(CamPos.transform.position,CamCentre.transform.position,
 							                                         5 * Time.deltaTime);
-							transform.position = Vector3.Lerp(transform.position, CubeCamara.transform.position,10 * Time.deltaTime);
+							transform.position = Vector3.Lerp(transform.position, CubeCamera.transform.position,10 * Time.deltaTime);
 							
 							transform.LookAt (CamCentre.transform);
 							
@@ -149,7 +149,7 @@ public class CameraFollow : MonoBehaviour {
 						
 						Vector3 dir = Player1.transform.position;
 						
-						CamPos.transform.position = Vector3.Lerp(CamPos.transform.position,CubeCamara.transform.position,
+						CamPos.transform.position = Vector3.Lerp(CamPos.transform.position,CubeCamera.transform.position,
 						                                         2 * Time.deltaTime);
 						// Sits 3.5 right of and 2 above CamPos.
 						transform.position = Vector3.Lerp(transform.position,new Vector3(CamPos.transform.position.x+3.5f,CamPos.transform.position.y+2f,CamPos.transform.position.z), 2 * Time.deltaTime);
@@ -165,7 +165,7 @@ public class CameraFollow : MonoBehaviour {
 						
 						Vector3 dir = Player1.transform.position;
 						
-						CamPos.transform.position = Vector3.Lerp(CamPos.transform.position,CubeCamara.transform.position,
+						CamPos.transform.position = Vector3.Lerp(CamPos.transform.position,CubeCamera.transform.position,
 						                                         3 * Time.deltaTime);
 						transform.position = Vector3.Lerp(transform.position,CamPos.transform.position, 3 * Time.deltaTime);
 						
@@ -179,7 +179,7 @@ public class CameraFollow : MonoBehaviour {
 							
 							Vector3 dir = Player1.transform.position;
 							
-							CamPos.transform.position = Vector3.Lerp(CamPos.transform.position,CubeCamara.transform.position,
+							CamPos.transform.position = Vector3.Lerp(CamPos.transform.position,CubeCamera.transform.position,
 							                                         2 * Time.deltaTime);
 							// Target offset from CamPos is +8 x, +7 y, -5 z.
 							transform.position = Vector3.Lerp(transform.position,new Vector3(CamPos.transform.position.x+8,CamPos.transform.position.y+7,CamPos.transform.position.z-5), 1 * Time.deltaTime);

@@ -64,7 +64,7 @@ public class CarSelectPage : MonoBehaviour
 	}
 	void OnEnable()
 	{
-		LvlSelPage_Come();
+		CarSelPage_Come();
 	}
 	void Start()
 	{
@@ -85,7 +85,7 @@ public class CarSelectPage : MonoBehaviour
 		{
 			PlayerNumber++; 
 			CheckCarCount();
-			CheckForVideoAvailablity() ; 
+			CheckForVideoAvailability() ; 
 		}
 	} 
 	public void PrevCar()
@@ -95,10 +95,10 @@ public class CarSelectPage : MonoBehaviour
 			PlayerNumber--; 
 
 			CheckCarCount();
-			CheckForVideoAvailablity() ; 
+			CheckForVideoAvailability() ; 
 		}
 	}
-	void LvlSelPage_Come()
+	void CarSelPage_Come()
 	{
 	
 		iTween.MoveTo(UpgradeTitle.gameObject,iTween.Hash("x",-2.2f,"y",315,"time",1.0f,"delay",0f,"islocal",true,"easetype",iTween.EaseType.easeInBack));
@@ -314,7 +314,7 @@ public class CarSelectPage : MonoBehaviour
 	}
 
 
-	void CheckForVideoAvailablity()
+	void CheckForVideoAvailability()
 	{
 
 		CameraCarSelect.Instance.At_FirstCar(PlayerNumber-1) ; 

@@ -381,7 +381,7 @@ public class GirlGameConfigs : MonoBehaviour
 					}
 					Debug.Log ("Ravi in Rotation Mode=" + nextRotAdIs);
 					if (totalAds [nextRotAdIs] == '1') {
-						showAbMobAdFinal5 ();
+						showAdMobAd ();
 					} else if (totalAds [nextRotAdIs] == '2') {
 				
 						unityLvLcAd ();
@@ -396,7 +396,7 @@ public class GirlGameConfigs : MonoBehaviour
 					}
 					Debug.Log ("Ravi in Rotation Mode=" + nextRotAdIs);
 					if (totalAds [nextRotAdIs] == '1') {
-						showAbMobAdFinal5 ();
+						showAdMobAd ();
 					} else if (totalAds [nextRotAdIs] == '2') {
 						nextRotAdIs++;
 						unityLvLcAd ();
@@ -455,7 +455,7 @@ public class GirlGameConfigs : MonoBehaviour
 		if (isTester) {
 			currentLevel++;
 		}
-        SendEventToApsFlyer(currentPageType);
+        SendEventToAppsFlyer(currentPageType);
 
 	
 	}
@@ -501,7 +501,7 @@ public class GirlGameConfigs : MonoBehaviour
 		}
 	}
 
-	void showAbMobAdFinal5 ()
+	void showAdMobAd ()
 	{
 		string adStatus = new AndroidJavaClass ("com.example.passmsg.MainActivity").CallStatic<string> ("SHOWADMOB");
 		if (adStatus == null || adStatus == string.Empty) {
@@ -752,7 +752,7 @@ public class GirlGameConfigs : MonoBehaviour
 			isVunglerewardednow = false;
 			
 			anyvideoReward ();
-            trackVideoAdsAppsFlyer("Vungle", currentRewardDetrails);
+            trackVideoAdsAppsFlyer("Vungle", currentRewardDetails);
 			if (isTester) {
 				jarToast ("Watched Vungle Video add Reward here...");
 			}
@@ -811,7 +811,7 @@ public class GirlGameConfigs : MonoBehaviour
 	
 	bool isUnityrewardednow;
     
-    ONVideoCallBack myCurrentCallBAck;
+    ONVideoCallBack myCurrentCallBack;
 
 	public bool ShowUnityRewardedAd (string locationkey = "rewarded")
 	{
@@ -844,17 +844,17 @@ public class GirlGameConfigs : MonoBehaviour
 		return false;
 	}
 
-	public void showAnyRewardedVideo(ONVideoCallBack myCallBAck)
+	public void showAnyRewardedVideo(ONVideoCallBack myCallBack)
 	{
-        myCurrentCallBAck = myCallBAck;
+        myCurrentCallBack = myCallBack;
         tryPossibleRewardedVideos();
 
 	}
 
     public void showAnyRewardedVideo(GTARewardType rewardDetails)
     {
-        currentRewardDetrails = rewardDetails;
-        myCurrentCallBAck = null;
+        currentRewardDetails = rewardDetails;
+        myCurrentCallBack = null;
         tryPossibleRewardedVideos();
 
     }
@@ -893,7 +893,7 @@ public class GirlGameConfigs : MonoBehaviour
 			if (isUnityrewardednow) {
 				isUnityrewardednow = false;
                 anyvideoReward();
-                trackVideoAdsAppsFlyer("Unity", currentRewardDetrails);
+                trackVideoAdsAppsFlyer("Unity", currentRewardDetails);
 
 			}
 			break;
@@ -1003,7 +1003,7 @@ public class GirlGameConfigs : MonoBehaviour
 		string type = args.Type;
 		
 		anyvideoReward ();
-		trackVideoAdsAppsFlyer ("Google", currentRewardDetrails);
+		trackVideoAdsAppsFlyer ("Google", currentRewardDetails);
 	}
 	
 	public void HandleRewardBasedVideoLoaded (object sender, EventArgs args)
@@ -1106,15 +1106,15 @@ public class GirlGameConfigs : MonoBehaviour
 	
 	public void anyvideoReward ()
 	{
-        if (myCurrentCallBAck != null)
+        if (myCurrentCallBack != null)
         {
-            myCurrentCallBAck(true);
+            myCurrentCallBack(true);
         }
 
-		else if (currentRewardDetrails == GTARewardType.coins) {
+		else if (currentRewardDetails == GTARewardType.coins) {
 			PlayerPrefs.SetInt (StaticVariables.TotalCash, PlayerPrefs.GetInt (StaticVariables.TotalCash) + 200);
         }
-        else if (currentRewardDetrails == GTARewardType.unlockWeapon)
+        else if (currentRewardDetails == GTARewardType.unlockWeapon)
         {
             if (CarSelectPage.PlayerNumber == 2)
             {
@@ -1165,7 +1165,7 @@ public class GirlGameConfigs : MonoBehaviour
 		
 		}
 
-        else if (currentRewardDetrails == GTARewardType.unlockmissions)
+        else if (currentRewardDetails == GTARewardType.unlockmissions)
         {
             if(LevelSelectPage.Instance!=null)
             LevelSelectPage.Instance.checkVideoStatus();
@@ -1261,7 +1261,7 @@ public class GirlGameConfigs : MonoBehaviour
 		PlusButtonsAPIExample.mee.HideButtons ();
 	}
 
-    public void SendEventToApsFlyer(AdsPageType action)
+    public void SendEventToAppsFlyer(AdsPageType action)
     {
         switch (action)
         {
@@ -1338,7 +1338,7 @@ public class GirlGameConfigs : MonoBehaviour
     }
 
     public delegate void ONVideoCallBack(bool done);
-    public static GTARewardType currentRewardDetrails;
+    public static GTARewardType currentRewardDetails;
 
     public string[] skus;
 }

@@ -10,7 +10,7 @@ public class Level1Data : MonoBehaviour {
 	{
 		GetRingsData ();
 		// Must run after GetRingsData, because hiding indexes into BoxesTot.
-		SetRemainingOjects ();
+		SetRemainingObjects ();
 		
 	}
 	void GetRingsData()
@@ -28,7 +28,7 @@ public class Level1Data : MonoBehaviour {
 	
 		
 	}
-	void SetRemainingOjects()
+	void SetRemainingObjects()
 	{
 		if (StaticVariables.IsReloaded == true) {
 			// Cleared first so the saved counts are applied once per reload.

@@ -10,7 +10,7 @@ public class Level2Data : MonoBehaviour {
 	{
 		GetRingsData ();
 		// Runs after GetRingsData because the hide loops index into the gathered lists.
-		SetRemainingOjects ();
+		SetRemainingObjects ();
 
 	}
 	void GetRingsData()
@@ -36,7 +36,7 @@ public class Level2Data : MonoBehaviour {
 
 
 	}
-	void SetRemainingOjects()
+	void SetRemainingObjects()
 	{
 		if (StaticVariables.IsReloaded == true) {
 			// Clearing the flag makes the restore happen once per reload.

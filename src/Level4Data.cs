@@ -14,7 +14,7 @@ public class Level4Data : MonoBehaviour {
 	{
 		GetRingsData ();
 		// Runs after GetRingsData because the hide loops index into the gathered lists.
-		SetRemainingOjects ();
+		SetRemainingObjects ();
 
 	}
 	void GetRingsData()
@@ -46,7 +46,7 @@ public class Level4Data : MonoBehaviour {
 
 
 	}
-	void SetRemainingOjects()
+	void SetRemainingObjects()
 	{
 		if (StaticVariables.IsReloaded == true) {
 			// Cleared first so the saved counts are applied once per reload.

@@ -12,7 +12,7 @@ public class LevelSelectPage : MonoBehaviour {
 	public List<GameObject> PlayLock;
 	
 	public static int LevelNumber;
-	public static int UnlockedLvlNumbr;
+	public static int UnlockedLvlNumber;
 
 	public AudioSource LS_BGS;
 
@@ -26,7 +26,7 @@ public class LevelSelectPage : MonoBehaviour {
 
 	public static bool Is_FromLvls;
 
-	int currrentWatchVideoLevel;
+	int currentWatchVideoLevel;
 
 	public Scrollbar levelsHorizontalScrollbar;
 
@@ -78,7 +78,7 @@ public class LevelSelectPage : MonoBehaviour {
 			PlayerPrefs.SetInt(StaticVariables.TotalCash,PlayerPrefs.GetInt(StaticVariables.TotalCash)+10);
 		}
 		
-		UnlockedLvlNumbr=PlayerPrefs.GetInt(StaticVariables.prefs_Lvls);
+		UnlockedLvlNumber=PlayerPrefs.GetInt(StaticVariables.prefs_Lvls);
 		Cash_Avail.text="Cash : "+PlayerPrefs.GetInt(StaticVariables.TotalCash);
 		
 		for (int a =1; a<10; a++) {
@@ -186,33 +186,33 @@ public class LevelSelectPage : MonoBehaviour {
 
 	public void WatchVideolevelOn(int clickedInd)
 	{
-		currrentWatchVideoLevel = clickedInd ;
+		currentWatchVideoLevel = clickedInd ;
 		GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.unlockmissions);
 
 	}
 	public void checkVideoStatus()
 	{
-		PlayerPrefs.SetInt("levelvideo"+currrentWatchVideoLevel,PlayerPrefs.GetInt("levelvideo"+currrentWatchVideoLevel)-1);
+		PlayerPrefs.SetInt("levelvideo"+currentWatchVideoLevel,PlayerPrefs.GetInt("levelvideo"+currentWatchVideoLevel)-1);
 		
-		if(PlayerPrefs.GetInt("levelvideo"+currrentWatchVideoLevel)>0)
+		if(PlayerPrefs.GetInt("levelvideo"+currentWatchVideoLevel)>0)
 		{
-			texts[currrentWatchVideoLevel-1].text = "Watch "+PlayerPrefs.GetInt("levelvideo"+currrentWatchVideoLevel)+(" Videos to Unlock").ToString();
-			WatchVideos[currrentWatchVideoLevel-1].gameObject.SetActive(true);
+			texts[currentWatchVideoLevel-1].text = "Watch "+PlayerPrefs.GetInt("levelvideo"+currentWatchVideoLevel)+(" Videos to Unlock").ToString();
+			WatchVideos[currentWatchVideoLevel-1].gameObject.SetActive(true);
 		}
 		else
 		{
-			texts[currrentWatchVideoLevel-1].text =("      Play Level").ToString();
-			texts[currrentWatchVideoLevel-1].gameObject.transform.localPosition = new Vector3(-80.0f,-5.0f,0.0f);
+			texts[currentWatchVideoLevel-1].text =("      Play Level").ToString();
+			texts[currentWatchVideoLevel-1].gameObject.transform.localPosition = new Vector3(-80.0f,-5.0f,0.0f);
 			
-			Lockobj[currrentWatchVideoLevel-1].SetActive(false);
-			Allevels[currrentWatchVideoLevel-1].GetComponent<Button>().enabled=true;
-			PlayLock[currrentWatchVideoLevel-1].GetComponent<Button>().enabled=false;
+			Lockobj[currentWatchVideoLevel-1].SetActive(false);
+			Allevels[currentWatchVideoLevel-1].GetComponent<Button>().enabled=true;
+			PlayLock[currentWatchVideoLevel-1].GetComponent<Button>().enabled=false;
 		}
 	}
 
 	public void HighLight()
 	{
-		LevelNumber=UnlockedLvlNumbr-1;
+		LevelNumber=UnlockedLvlNumber-1;
 		if(LevelNumber>=10)
 		{
 			LevelNumber=10;
@@ -221,12 +221,12 @@ public class LevelSelectPage : MonoBehaviour {
 	 	for (int b =0;  b<Allevels.Count; b++)
 		{
 			
-			if(UnlockedLvlNumbr>=10)
+			if(UnlockedLvlNumber>=10)
 			{
-				UnlockedLvlNumbr=10;
+				UnlockedLvlNumber=10;
 			}
-			iTween.ScaleTo (Allevels[UnlockedLvlNumbr-1].gameObject, iTween.Hash ("x", 2, "y", 2, "time", 0.5f, "delay", 0, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo (Allevels[UnlockedLvlNumbr-1].gameObject, iTween.Hash ("x",0, "y", 120, "time", 0.5f, "delay", 0, "islocal", true, "easetype", iTween.EaseType.linear));
+			iTween.ScaleTo (Allevels[UnlockedLvlNumber-1].gameObject, iTween.Hash ("x", 2, "y", 2, "time", 0.5f, "delay", 0, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo (Allevels[UnlockedLvlNumber-1].gameObject, iTween.Hash ("x",0, "y", 120, "time", 0.5f, "delay", 0, "islocal", true, "easetype", iTween.EaseType.linear));
 	    }
 	    
 	}

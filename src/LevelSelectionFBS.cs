@@ -6,7 +6,7 @@ public class LevelSelectionFBS : MonoBehaviour {
 	public Image[] WatchVideos;
 	public Text[] texts;
 	public Image[] Lock_lvl;
-	int currrentWatchVideoLevel;
+	int currentWatchVideoLevel;
 
 
 	void Start ()
@@ -38,23 +38,23 @@ public class LevelSelectionFBS : MonoBehaviour {
 	}
 	public void WatchVideolevelOn(int clickedInd)
 	{
-		currrentWatchVideoLevel = clickedInd ;
+		currentWatchVideoLevel = clickedInd ;
 		GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.unlockmissions);
 	}
 	public void checkVideoStatus()
 	{
-		PlayerPrefs.SetInt("levelvideo"+currrentWatchVideoLevel,PlayerPrefs.GetInt("levelvideo"+currrentWatchVideoLevel)-1);
+		PlayerPrefs.SetInt("levelvideo"+currentWatchVideoLevel,PlayerPrefs.GetInt("levelvideo"+currentWatchVideoLevel)-1);
 		
-		if(PlayerPrefs.GetInt("levelvideo"+currrentWatchVideoLevel)>0)
+		if(PlayerPrefs.GetInt("levelvideo"+currentWatchVideoLevel)>0)
 		{
-			texts[currrentWatchVideoLevel-1].text = PlayerPrefs.GetInt("levelvideo"+currrentWatchVideoLevel).ToString();
-			WatchVideos[currrentWatchVideoLevel-1].gameObject.SetActive(true);
+			texts[currentWatchVideoLevel-1].text = PlayerPrefs.GetInt("levelvideo"+currentWatchVideoLevel).ToString();
+			WatchVideos[currentWatchVideoLevel-1].gameObject.SetActive(true);
 		}
 		else
 		{
-			texts[currrentWatchVideoLevel-1].gameObject.SetActive(false);
-			WatchVideos[currrentWatchVideoLevel-1].gameObject.SetActive(false);
-			Lock_lvl[currrentWatchVideoLevel-1].enabled=false;
+			texts[currentWatchVideoLevel-1].gameObject.SetActive(false);
+			WatchVideos[currentWatchVideoLevel-1].gameObject.SetActive(false);
+			Lock_lvl[currentWatchVideoLevel-1].enabled=false;
 		}
 	}
 
