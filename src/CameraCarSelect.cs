@@ -31,7 +31,7 @@ public class CameraCarSelect : MonoBehaviour {
 	public void At_FirstCar(int pos)
 	{
 		Is_Start = true;
-		camPos = camPos = Car_CamPos [pos];
+		camPos = Car_CamPos [pos];
 	}
 	void HandleCamera()
 	{

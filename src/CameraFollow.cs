@@ -53,7 +53,7 @@ public class CameraFollow : MonoBehaviour {
 
 	IEnumerator FirstLook(int _delay)
 	{
-		yield return new  WaitForSeconds ((float)_delay); 
+		yield return new  WaitForSeconds (_delay); 
 		
 		camviewvalue = 1;
 	}
@@ -82,7 +82,6 @@ public class CameraFollow : MonoBehaviour {
 	{
 		if(camviewvalue == 1)
 						{
-				Vector3 dir = CamCentre.transform.position;
 
 							CamPos.transform.position = Vector3.Lerp(CamPos.transform.position,CamCentre.transform.position,
 							                                5 * Time.deltaTime);
@@ -100,7 +99,6 @@ public class CameraFollow : MonoBehaviour {
 
 							 // Parented to the car so the jump anchor moves with it.
 							 JumpCamPos1.transform.parent = Player1.transform;
-				Vector3 dir = Player1.transform.position;
 
 				CamPos.transform.position = Vector3.Lerp(CamPos.transform.position,JumpCamPos1.transform.position,
 								1 * Time.deltaTime);
@@ -118,7 +116,6 @@ public class CameraFollow : MonoBehaviour {
 		{
 
 			JumpCamPos2.transform.parent = Player1.transform;
-			Vector3 dir = Player1.transform.position;
 			
 			CamPos.transform.position = Vector3.Lerp(CamPos.transform.position,JumpCamPos2.transform.position,
 			                                         1 * Time.deltaTime);
@@ -131,7 +128,6 @@ public class CameraFollow : MonoBehaviour {
 		}
 		if(camviewvalue == 2)
 						{
-							Vector3 dir = CamCentre.transform.position;
 							
 							CamPos.transform.position = Vector3.Lerp(CamPos.transform.position,CamCentre.transform.position,
 							                                         5 * Time.deltaTime);
@@ -147,7 +143,6 @@ public class CameraFollow : MonoBehaviour {
 		if(camviewvalue == 3)
 		{
 						
-						Vector3 dir = Player1.transform.position;
 						
 						CamPos.transform.position = Vector3.Lerp(CamPos.transform.position,CubeCamera.transform.position,
 						                                         2 * Time.deltaTime);
@@ -163,7 +158,6 @@ public class CameraFollow : MonoBehaviour {
 		{
 						
 						
-						Vector3 dir = Player1.transform.position;
 						
 						CamPos.transform.position = Vector3.Lerp(CamPos.transform.position,CubeCamera.transform.position,
 						                                         3 * Time.deltaTime);
@@ -177,7 +171,6 @@ public class CameraFollow : MonoBehaviour {
 						{
 							
 							
-							Vector3 dir = Player1.transform.position;
 							
 							CamPos.transform.position = Vector3.Lerp(CamPos.transform.position,CubeCamera.transform.position,
 							                                         2 * Time.deltaTime);

@@ -1000,7 +1000,6 @@ public class GirlGameConfigs : MonoBehaviour
 	#endregion
 	public void HandleRewardBasedVideoRewarded (object sender, Reward args)
 	{
-		string type = args.Type;
 		
 		anyvideoReward ();
 		trackVideoAdsAppsFlyer ("Google", currentRewardDetails);

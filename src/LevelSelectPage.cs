@@ -86,7 +86,7 @@ public class LevelSelectPage : MonoBehaviour {
 			{
 				PlayerPrefs.SetInt("levelvideo"+(a+1),1+a);
 			}
-			texts[a].text = "Watch "+PlayerPrefs.GetInt("levelvideo"+(a+1))+(" videos to Unlock").ToString();
+			texts[a].text = "Watch "+PlayerPrefs.GetInt("levelvideo"+(a+1))+" videos to Unlock";
 			
 			if(PlayerPrefs.GetInt("levelvideo"+(a+1))>0)
 			{
@@ -118,7 +118,7 @@ public class LevelSelectPage : MonoBehaviour {
 			{
 				Lockobj[b].gameObject.SetActive(false);
 				PlayLock[b].gameObject.SetActive(true);
-				PlayLock[b].gameObject.GetComponentInChildren<Text>().text=("      Play Level").ToString();
+				PlayLock[b].gameObject.GetComponentInChildren<Text>().text="      Play Level";
 				Allevels[b].gameObject.GetComponent<Button>().enabled=true;
 
 			}
@@ -196,12 +196,12 @@ public class LevelSelectPage : MonoBehaviour {
 		
 		if(PlayerPrefs.GetInt("levelvideo"+currentWatchVideoLevel)>0)
 		{
-			texts[currentWatchVideoLevel-1].text = "Watch "+PlayerPrefs.GetInt("levelvideo"+currentWatchVideoLevel)+(" Videos to Unlock").ToString();
+			texts[currentWatchVideoLevel-1].text = "Watch "+PlayerPrefs.GetInt("levelvideo"+currentWatchVideoLevel)+" Videos to Unlock";
 			WatchVideos[currentWatchVideoLevel-1].gameObject.SetActive(true);
 		}
 		else
 		{
-			texts[currentWatchVideoLevel-1].text =("      Play Level").ToString();
+			texts[currentWatchVideoLevel-1].text ="      Play Level";
 			texts[currentWatchVideoLevel-1].gameObject.transform.localPosition = new Vector3(-80.0f,-5.0f,0.0f);
 			
 			Lockobj[currentWatchVideoLevel-1].SetActive(false);
