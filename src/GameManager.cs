@@ -187,7 +187,7 @@ public class GameManager : MonoBehaviour
 
 
 
-    //SHOW CHALENG and FAIL AND COMPPLETE UI
+    //SHOW CHALLENGE and FAIL AND COMPLETE UI
 
     public void Enabel_Missions()
     {

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 public class LevelSelectionHandler : MonoBehaviour
 {
 
-    //this is premitive singlton
+    //this is primitive singleton
     private static LevelSelectionHandler _instance;
 
     //--------Available game objects--------------------------------------
@@ -16,8 +16,8 @@ public class LevelSelectionHandler : MonoBehaviour
     public Text CurrentBalance;
 
 
-    //--------------Insetial of this class will provide you with a pointer of type Levelselecationhandeler
-    //this will hel to update ui where needed.............................
+    //--------------Instance of this class will provide you with a pointer of type LevelSelectionHandler
+    //this will help to update ui where needed.............................
     public static LevelSelectionHandler Instance
     {
 
@@ -63,7 +63,7 @@ public class LevelSelectionHandler : MonoBehaviour
     }
 
 
-    //-------------get the update for the saved data from mobile memorry and shows it on in game ui .. so player can watch there coins in store
+    //-------------get the update for the saved data from mobile memory and shows it on in game ui .. so player can watch their coins in store
 
     public void updateCoinsText()
     {
@@ -98,7 +98,7 @@ public class LevelSelectionHandler : MonoBehaviour
 
     }
 
-    //-------------given in button activation stating on the q number of level one in array are then played on given scene...................
+    //-------------called by a level button with the level number, which is then played on the given scene...................
 
     public void LevelOpener(int index)
     {
@@ -107,7 +107,7 @@ public class LevelSelectionHandler : MonoBehaviour
         MissionSelection.SetActive(false);
         WeaponSelection.Instance.Open();
     }
-    //------------return on the first screen that is also deifned screen..........
+    //------------return on the first screen that is also defined screen..........
     public void Back()
     {
         // Back closes weapon selection first. Only when it is already closed does Back leave for
