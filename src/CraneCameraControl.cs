@@ -3,7 +3,7 @@ using UnityEngine;
 public class CraneCameraControl : MonoBehaviour
 {
 
-    public static CraneCameraControl obj;
+    public static CraneCameraControl Instance;
     public Transform target;
 
     public float distance;
@@ -40,7 +40,7 @@ public class CraneCameraControl : MonoBehaviour
     }
     void Start()
     {
-        obj = this;
+        Instance = this;
         XTouchSwipeLowerLimit = Screen.width / 3f;
         XTouchSwipeHighrLimit = Screen.width - (Screen.width / 2f);
 
